@@ -745,6 +745,20 @@ namespace VideoToDroid {
             SaveSettings();
         }
 
+        private void toolStripMenuItem8_Click(object sender, EventArgs e)
+        {
+            toolStripMenuItem8.Checked = true;
+            toolStripMenuItem9.Checked = false;
+            SaveSettings();
+        }
+
+        private void toolStripMenuItem9_Click(object sender, EventArgs e)
+        {
+            toolStripMenuItem8.Checked = false;
+            toolStripMenuItem9.Checked = true;
+            SaveSettings();
+        }
+
         /// <summary>
         /// CheckOnClick toggles the item before Click is raised, so this saves the new state.
         /// </summary>
@@ -1112,12 +1126,14 @@ namespace VideoToDroid {
             this.toolStripMenuItem8.Name = "toolStripMenuItem8";
             this.toolStripMenuItem8.Size = new System.Drawing.Size(152, 22);
             this.toolStripMenuItem8.Text = "2";
+            this.toolStripMenuItem8.Click += new System.EventHandler(this.toolStripMenuItem8_Click);
             // 
             // toolStripMenuItem9
             // 
             this.toolStripMenuItem9.Name = "toolStripMenuItem9";
             this.toolStripMenuItem9.Size = new System.Drawing.Size(152, 22);
             this.toolStripMenuItem9.Text = "1";
+            this.toolStripMenuItem9.Click += new System.EventHandler(this.toolStripMenuItem9_Click);
             // 
             // toolStripMenuItem2
             // 
