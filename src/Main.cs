@@ -196,11 +196,14 @@ namespace VideoToDroid {
 
         /// <summary>
         /// Show comes first because the form was hidden on minimize; restoring the window state
-        /// alone would leave it invisible.
+        /// alone would leave it invisible. Under Mono, Show raises SizeChanged while the window is
+        /// still minimized, so Main_SizeChanged is left out until Show has returned.
         /// </summary>
         private void ntfyMin_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            this.SizeChanged -= this.Main_SizeChanged;
             this.Show();
+            this.SizeChanged += this.Main_SizeChanged;
             Activate();
             WindowState = FormWindowState.Normal;
         }
