@@ -339,7 +339,8 @@ namespace VideoToDroid {
                         {
                             if (i > 0)
                             {
-                                for (int j = 0; j < i; j++)
+                                // The list may now hold fewer than i entries.
+                                for (int j = 0; j < i && lstFiles.Items.Count > 0; j++)
                                     lstFiles.Items.RemoveAt(0);
                             }
                         }
@@ -359,8 +360,9 @@ namespace VideoToDroid {
                         if (MessageBox.Show("Process has been aborted.\r\n\r\nWould you like to clear the completed items?", "Conversion Aborted", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                         {
                             // Item i finished before the stop was seen, so i + 1 items are
-                            // removed. Stopping after i = 2 clears three entries.
-                            for (int j = 0; j <= i; j++)
+                            // removed, or as many as the list still holds. Stopping after i = 2
+                            // clears three entries.
+                            for (int j = 0; j <= i && lstFiles.Items.Count > 0; j++)
                                 lstFiles.Items.RemoveAt(0);
                         }
                         bRunning = false;

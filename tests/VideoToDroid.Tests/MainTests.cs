@@ -98,7 +98,7 @@ namespace VideoToDroid.Tests
                 Click(m, "toolStripMenuItem5_Click");
                 Click(m, "kbpsToolStripMenuItem5_Click");
                 Click(m, "kbpsToolStripMenuItem12_Click");
-                Click(m, "toolStripMenuItem8_Click");
+                Field<ToolStripMenuItem>(m, "toolStripMenuItem8").PerformClick();
                 Field<ToolStripMenuItem>(m, "useWORDVideoAlignmentfasterEncodingPossiblySmallerVideoDimensionsToolStripMenuItem").PerformClick();
                 Assert.False(Field<ToolStripMenuItem>(m, "maxToolStripMenuItem").Checked);
                 Assert.False(Field<ToolStripMenuItem>(m, "kbpsToolStripMenuItem2").Checked);
@@ -112,7 +112,7 @@ namespace VideoToDroid.Tests
                     Assert.True(Field<ToolStripMenuItem>(m, sItem).Checked, sItem);
                 Assert.False(Field<ToolStripMenuItem>(m, "useWORDVideoAlignmentfasterEncodingPossiblySmallerVideoDimensionsToolStripMenuItem").Checked);
 
-                Click(m, "toolStripMenuItem9_Click");
+                Field<ToolStripMenuItem>(m, "toolStripMenuItem9").PerformClick();
                 Assert.False(Field<ToolStripMenuItem>(m, "toolStripMenuItem8").Checked);
                 Assert.Equal("1", SettingsKey().GetValue("AudioChannels"));
             }

@@ -151,5 +151,38 @@ namespace VideoToDroid.Tests
                 Assert.Equal("&Process Queue", btnGo.Text);
             }
         }
+
+        [Fact]
+        public void ClearingTheListDuringARun_StillEndsTheRunOnStopAndOnFailure()
+        {
+            using (Main m = new Main())
+            {
+                Button btnGo = Field<Button>(m, "btnGo");
+                int iClearAt = 0;
+                bool bStop = true;
+                Timer t = new Timer();
+                t.Interval = 50;
+                t.Tick += delegate
+                {
+                    if (!Field<bool>(m, "bRunning") || Field<ListBox>(m, "lstFiles").SelectedIndex != iClearAt) return;
+                    Click(m, "btnClear_Click");
+                    if (bStop) Click(m, "btnGo_Click");
+                };
+                t.Start();
+                Queue(m, Clip("one.mp4"));
+                Assert.Equal(new[] { "Conversion Aborted" }, Answering(f => "Yes", () => Click(m, "btnGo_Click")));
+                Assert.Equal("&Process Queue", btnGo.Text);
+
+                // The second video fails to move, as its name is taken in the output folder.
+                File.WriteAllText(Path.Combine(sOut, "three.mp4"), String.Empty);
+                iClearAt = 1;
+                bStop = false;
+                Queue(m, Clip("two.mp4"), Clip("three.mp4"));
+                Assert.Equal(new[] { "Exception", "Error Converting Video" }, Answering(f => f.Text == "Exception" ? "OK" : "Yes", () => Click(m, "btnGo_Click")));
+                t.Stop();
+                Assert.Equal("&Process Queue", btnGo.Text);
+                Assert.False(Field<bool>(m, "bRunning"));
+            }
+        }
     }
 }
