@@ -76,6 +76,13 @@ namespace VideoToDroid {
         /// </summary>
         private void Main_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // During a run the window stays open and, as with Exit, only asks to abort.
+            if (bRunning)
+            {
+                e.Cancel = true;
+                exitToolStripMenuItem_Click(sender, e);
+                return;
+            }
             SaveSettings();
         }
 
@@ -149,10 +156,12 @@ namespace VideoToDroid {
         {
             RegistryKey rk = Microsoft.Win32.Registry.CurrentUser;
             rk = rk.OpenSubKey("Software", true);
+            RegistryKey rkSoftware = rk;
             // CreateSubKey also opens an existing key, so this runs on every save. Its handle is
-            // dropped and the key is reopened for writing below.
-            try { rk.CreateSubKey("VideoToDroid"); } catch { }
+            // closed and the key is reopened for writing below.
+            try { rk.CreateSubKey("VideoToDroid").Close(); } catch { }
             rk = rk.OpenSubKey("VideoToDroid", true);
+            rkSoftware.Close();
 
             rk.SetValue("OutputPath", sOurOutputDir, RegistryValueKind.String);
 
@@ -183,6 +192,7 @@ namespace VideoToDroid {
 
             if (useWORDVideoAlignmentfasterEncodingPossiblySmallerVideoDimensionsToolStripMenuItem.Checked) rk.SetValue("UseWORDAlignment", "True", RegistryValueKind.String);
             else rk.SetValue("UseWORDAlignment", "False", RegistryValueKind.String);
+            rk.Close();
         }
 
         /// <summary>
